@@ -9,7 +9,7 @@ namespace Sytavex.Common
     /// Stateless lookup helper. The only member is a static method, so callers never need an
     /// instance.
     /// </summary>
-    public class Function
+    public partial class Function
 
     {
 

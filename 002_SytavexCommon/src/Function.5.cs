@@ -1,4 +1,5 @@
 using System.Web;
+using System.Text.RegularExpressions;
 
 namespace Sytavex.Common
 {
@@ -73,6 +74,14 @@ namespace Sytavex.Common
         {
             // The integer part is required, so ".5" fails, and at most two digits may follow it.
             return check(input, "^\\d+(.\\d{1,2})?$");
+        }
+
+        /// <summary>
+        /// Checks whether the input string matches the given regular expression.
+        /// </summary>
+        private static bool check(string input, string pattern)
+        {
+            return Regex.IsMatch(input, pattern);
         }
     }
 }
