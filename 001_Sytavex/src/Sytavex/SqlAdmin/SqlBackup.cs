@@ -238,8 +238,8 @@ namespace Sytavex.SqlAdmin
 			int si, se;
 			for (int i = 0; i < strFile.Length; i++)
 			{
-				si = strFile[0].IndexOf("MSSQL\\BACKUP");
-				se = strFile[0].IndexOf(".");
+				si = strFile[i].IndexOf("MSSQL\\BACKUP");
+				se = strFile[i].IndexOf(".");
 				strFile[i] = strFile[i].Substring(si + 1, se - si - 1);
 			} 
 			return strFile;

@@ -132,6 +132,7 @@ namespace Sytavex.SqlAdmin
 				}
 				Table.Database.Tables[name2].Remove();
 				Table.smoObject = t.smoObject;
+				Table.m_strName = tableName;
 				Table.Columns.Refresh();
 				t.Columns.Refresh();
 				t.Database.Tables.Refresh();

@@ -23,9 +23,9 @@ namespace Sytavex.SqlAdmin
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public string SytavexSqlDatabase()
 		{
-			// Returns the text after the seventh '=' up to the next '='; fewer than seven '='
-			// signs throws IndexOutOfRangeException.
-			return ConnectionFilterSytavexSqlServer.Split('=')[7].ToString(); 
+			// The connection string splits on '=' and ';' into key, value, key, value and so on,
+			// so the fourth value is at index 7; fewer parts throw IndexOutOfRangeException.
+			return ConnectionFilterSytavexSqlServer.Split('=', ';')[7].ToString(); 
 		}
         ///  <summary>
         /// 数据库密码
@@ -34,9 +34,8 @@ namespace Sytavex.SqlAdmin
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public string SytavexSqlpwd()
 		{
-			// Returns the text between the fifth and sixth '='. Any ';' or key name in that span
-			// stays in the result.
-			return ConnectionFilterSytavexSqlServer.Split('=')[5].ToString(); 
+			// The third value of the connection string.
+			return ConnectionFilterSytavexSqlServer.Split('=', ';')[5].ToString(); 
 		}
         ///  <summary>
         /// 数据库服务器
@@ -45,9 +44,9 @@ namespace Sytavex.SqlAdmin
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public string SytavexSqlServer()
 		{			
-			// Returns the text between the first and second '='. A string with no '=' throws
+			// The first value of the connection string. A string with no '=' or ';' throws
 			// IndexOutOfRangeException.
-			return ConnectionFilterSytavexSqlServer.Split('=')[1].ToString(); 
+			return ConnectionFilterSytavexSqlServer.Split('=', ';')[1].ToString(); 
 		}
         ///  <summary>
         /// 数据库连接用户
@@ -56,7 +55,7 @@ namespace Sytavex.SqlAdmin
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public string SytavexSqluid()
 		{			
-			return ConnectionFilterSytavexSqlServer.Split('=')[3].ToString(); 		
+			return ConnectionFilterSytavexSqlServer.Split('=', ';')[3].ToString(); 		
 		}			
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -14,7 +14,7 @@ namespace Sytavex.SqlAdmin
 		private DateTime		m_CreateDate;
 		internal SqlDatabase	ownerDatabase;
 		internal ComInteropDefinitions.ComInteropHelpers.IShapeCollection	smoObject;
-		private string			m_strName;
+		internal string			m_strName;
 		private string			m_strOwner;
 		private SqlObjectType	m_TableType;
 
