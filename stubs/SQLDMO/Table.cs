@@ -179,10 +179,18 @@ namespace SQLDMO
 
         IValueBuffer IWorkbookLink.Item(object index) => keys[Convert.ToInt32(index) - 1];
 
+        /// <summary>
+        /// MariaDB keeps an identity column only while an index holds it, where SQL Server lets its
+        /// key go: a plain index of this name takes the primary key's place, until the key is back.
+        /// </summary>
+        private const string IdentityIndex = "identity";
+
         void IWorkbookLink.Remove(object index)
         {
             ValueBufferImpl key = keys[Convert.ToInt32(index) - 1];
-            Alter(key.GetKind() == 1 ? "DROP PRIMARY KEY" : "DROP INDEX " + SQLServer.Quote(key.Name));
+            Column identity = key.GetKind() == 1 ? GetColumns().FirstOrDefault(c => c.Identity && c.InPrimaryKey) : null;
+            Alter((key.GetKind() == 1 ? "DROP PRIMARY KEY" : "DROP INDEX " + SQLServer.Quote(key.Name))
+                + (identity != null ? ", ADD INDEX " + SQLServer.Quote(IdentityIndex) + " (" + SQLServer.Quote(identity.Name) + ")" : ""));
             keys.Remove(key);
         }
 
@@ -190,7 +198,8 @@ namespace SQLDMO
         {
             IValueHolder names = key.GetEntries();
             string[] columns = Enumerable.Range(1, names.GetCount()).Select(i => SQLServer.Quote(names.Item(i))).ToArray();
-            Alter("ADD " + (key.GetKind() == 1 ? "PRIMARY KEY" : "UNIQUE") + " (" + string.Join(", ", columns) + ")");
+            Alter("ADD " + (key.GetKind() == 1 ? "PRIMARY KEY" : "UNIQUE") + " (" + string.Join(", ", columns) + ")"
+                + (key.GetKind() == 1 ? ", DROP INDEX IF EXISTS " + SQLServer.Quote(IdentityIndex) : ""));
         }
     }
 

@@ -71,7 +71,7 @@ namespace Sytavex.Tests
 
             DataTable list = backup.GetBakFileList("/bak", folder, "bak");
             Assert.Equal(2, list.Rows.Count);
-            Assert.Equal(new object[] { "abcd.bak", "1.000MB", "2020-01-02 03:04:05", "/bak", ".bak" }, list.Rows[0].ItemArray);
+            Assert.Equal(new object[] { "abcd.bak", "1.000MB", "2020-01-02 15:04:05", "/bak", ".bak" }, list.Rows[0].ItemArray);
             Assert.Equal(new object[] { "a.bak", "0.000MB", "2021-01-02 03:04:05", "/bak", ".bak" }, list.Rows[1].ItemArray);
 
             string[] names = backup.GetAllDBBak(folder);

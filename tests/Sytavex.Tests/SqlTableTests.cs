@@ -76,7 +76,7 @@ namespace Sytavex.Tests
         [Fact]
         public void RemovingAKeyColumnDropsTheKey()
         {
-            SqlTable table = Table("t", Column("a", "int", key: true), Column("b", "int", defaultText: "5"));
+            SqlTable table = Table("t", Column("a", "int", key: true, identity: true), Column("b", "int", defaultText: "5"));
             table.Columns[0].Remove();
             Assert.Equal(new[] { "b" }, Names(table));
             Assert.Equal("5", table.Columns[0].ColumnInformation.Default);

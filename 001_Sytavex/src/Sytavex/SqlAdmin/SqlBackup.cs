@@ -291,7 +291,7 @@ namespace Sytavex.SqlAdmin
 				// 5242880 bytes gives 5, written as "5.000MB".
 				dr1["fileLength"] = (float.Parse(Convert.ToString(fi.Length / 1048576.000)).ToString("f3")) + "MB";
 				// Takes the last write time, not the creation time, despite the column name.
-				dr1["createDate"] = fi.LastWriteTime.ToString("yyyy-MM-dd hh:mm:ss");
+				dr1["createDate"] = fi.LastWriteTime.ToString("yyyy-MM-dd HH:mm:ss");
 				// FileInfo.Extension includes the leading dot, for example ".bak".
 				dr1["fileType"] = fi.Extension.ToString();
 				dt.Rows.Add(dr1);
