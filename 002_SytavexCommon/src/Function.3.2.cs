@@ -49,7 +49,7 @@ namespace Sytavex.Common
             string strOutput;
             strHtml = strHtml.Replace("&quot;", "\"");
             strHtml = strHtml.Replace("&nbsp;", " ");
-            strHtml = strHtml.Replace("&#39;", "''");
+            strHtml = strHtml.Replace("&#39;", "'");
             strHtml = strHtml.Replace("&lt;br /&gt;", "\n");
             strHtml = strHtml.Replace("&lt;br /&gt;", "\r");
             strHtml = strHtml.Replace("&lt;", "<");

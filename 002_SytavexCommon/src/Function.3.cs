@@ -223,7 +223,7 @@ public static String GetContentTypeByExtName(String extName) {
                 case ".mpc": retVal = "application/x-project"; break;
                 case ".mpe": retVal = "video/mpeg"; break;
                 case ".mpeg": retVal = "video/mpeg"; break;
-                case ".mpg": retVal = "audio/mpeg"; break;
+                case ".mpg": retVal = "video/mpeg"; break;
                 case ".mpga": retVal = "audio/mpeg"; break;
                 case ".mpp": retVal = "application/vnd.ms-project"; break;
                 case ".mpt": retVal = "application/x-project"; break;

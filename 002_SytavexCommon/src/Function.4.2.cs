@@ -1648,6 +1648,12 @@ namespace Sytavex.Common
 
                     break;
 
+                case ".ppt":
+
+                    result = "application/vnd.ms-powerpoint";
+
+                    break;
+
                 case ".pptm":
 
                     result = "application/vnd.ms-powerpoint.presentation.macroEnabled.12";

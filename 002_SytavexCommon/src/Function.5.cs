@@ -73,7 +73,7 @@ namespace Sytavex.Common
         public static bool CheckPrice(string input)
         {
             // The integer part is required, so ".5" fails, and at most two digits may follow it.
-            return check(input, "^\\d+(.\\d{1,2})?$");
+            return check(input, "^\\d+(\\.\\d{1,2})?$");
         }
 
         /// <summary>

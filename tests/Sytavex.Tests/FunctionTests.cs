@@ -22,6 +22,7 @@ namespace Sytavex.Tests
             Assert.True(Function.CheckPrice("12.34"));
             Assert.False(Function.CheckPrice("12.345"));
             Assert.False(Function.CheckPrice(".5"));
+            Assert.False(Function.CheckPrice("12a34"));
             Assert.False(Function.CheckEnglish(""));
         }
 
@@ -37,6 +38,7 @@ namespace Sytavex.Tests
         public void ContentTypeOfListedAndUnlistedExtensions()
         {
             Assert.Equal("application/zip", Function.GetContentTypeByExtName(".zip"));
+            Assert.Equal("application/vnd.ms-powerpoint", Function.GetContentTypeByExtName(".ppt"));
             Assert.Null(Function.GetContentTypeByExtName(".ZIP"));
             Assert.Null(Function.GetContentTypeByExtName(".nosuch"));
         }
@@ -50,9 +52,9 @@ namespace Sytavex.Tests
         [Fact]
         public void HtmlEncodeAndDecodeRoundTrip()
         {
-            string html = "<b> \"x\"\n";
+            string html = "<b> \"x'\"\n";
             string encoded = Function.Encode(html);
-            Assert.Equal("&lt;b&gt;&nbsp;&quot;x&quot;&lt;br&nbsp;/&gt;", encoded);
+            Assert.Equal("&lt;b&gt;&nbsp;&quot;x&#39;&quot;&lt;br&nbsp;/&gt;", encoded);
             Assert.Equal(html, Function.Decode(encoded));
         }
 
