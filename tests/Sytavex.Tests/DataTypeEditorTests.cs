@@ -14,6 +14,7 @@ namespace Sytavex.Tests
         {
             internal string Pick;
             internal int StartIndex;
+            internal int Closed;
 
             public object GetService(Type serviceType) => serviceType == typeof(IWindowsFormsEditorService) ? this : null;
             public IContainer Container => null;
@@ -21,7 +22,7 @@ namespace Sytavex.Tests
             public PropertyDescriptor PropertyDescriptor => null;
             public void OnComponentChanged() { }
             public bool OnComponentChanging() => true;
-            public void CloseDropDown() { }
+            public void CloseDropDown() { Closed++; }
             public DialogResult ShowDialog(Form dialog) => DialogResult.None;
 
             public void DropDownControl(Control control)
@@ -31,6 +32,33 @@ namespace Sytavex.Tests
                 if (Pick != null)
                     list.SelectedItem = Pick;
             }
+        }
+
+        /// <summary>The list's own mouse and key handlers, as the drop-down calls them.</summary>
+        private class Picker : DataTypePicker
+        {
+            internal void Press(Keys key) => OnKeyUp(new KeyEventArgs(key));
+
+            internal void ClickEntry(int index)
+            {
+                OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+                SelectedIndex = index;
+                OnMouseUp(new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+            }
+        }
+
+        [Fact]
+        public void AClickAfterAnArrowKeyClosesTheDropDownAsEnterDoes()
+        {
+            Grid grid = new Grid();
+            Picker picker = new Picker();
+            picker.Start(grid, "Max");
+            picker.Press(Keys.Down);
+            Assert.Equal(0, grid.Closed);
+            picker.ClickEntry(4);
+            Assert.Equal(1, grid.Closed);
+            picker.Press(Keys.Return);
+            Assert.Equal(2, grid.Closed);
         }
 
         [Fact]

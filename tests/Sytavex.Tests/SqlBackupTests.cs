@@ -28,9 +28,9 @@ namespace Sytavex.Tests
         }
 
         [Fact]
-        public void RestoreGivesBackTheDatabaseAndEndsOnlyTheSessionsOfTheLoginNamedLikeIt()
+        public void RestoreGivesBackTheDatabaseAndEndsOnlyTheSessionsOnIt()
         {
-            using (TestDatabase test = new TestDatabase("SYTAVEXRESTORE"))
+            using (TestDatabase test = new TestDatabase())
             {
                 SqlGetConnect connect = TestDatabase.Connect;
                 SqlBackup backup = new SqlBackup(connect.SytavexSqlServer(), connect.SytavexSqluid(), connect.SytavexSqlpwd(), test.Name);
@@ -40,16 +40,15 @@ namespace Sytavex.Tests
                 Assert.True(backup.BackUpDB(file));
                 test.Database.Query("CREATE TABLE [added] ([a] int)");
 
-                TestDatabase.Execute("CREATE USER IF NOT EXISTS 'sytavexrestore'@'localhost' IDENTIFIED BY 'restore'; GRANT ALL ON `SYTAVEXRESTORE`.* TO 'sytavexrestore'@'localhost'");
-                using (MySqlConnection named = TestDatabase.Open("sytavexrestore", "restore", test.Name))
+                using (MySqlConnection on = TestDatabase.Open(database: test.Name))
                 using (MySqlConnection other = TestDatabase.Open())
                 {
                     Assert.True(backup.RestoreDB(file));
-                    Assert.ThrowsAny<Exception>(() => new MySqlCommand("SELECT 1", named).ExecuteScalar());
+                    Assert.ThrowsAny<Exception>(() => new MySqlCommand("SELECT 1", on).ExecuteScalar());
                     Assert.Equal(1, Convert.ToInt32(new MySqlCommand("SELECT 1", other).ExecuteScalar()));
                 }
 
-                DataTable tables = test.Database.Query("SELECT TABLE_NAME FROM information_schema.TABLES WHERE TABLE_SCHEMA = 'SYTAVEXRESTORE'")[0];
+                DataTable tables = test.Database.Query("SELECT TABLE_NAME FROM information_schema.TABLES WHERE TABLE_SCHEMA = '" + test.Name + "'")[0];
                 Assert.Equal(new object[] { "kept" }, new object[] { tables.Rows[0][0] });
                 Assert.Equal(1, tables.Rows.Count);
                 Assert.Equal(42, test.Database.Query("SELECT [a] FROM [kept]")[0].Rows[0][0]);

@@ -97,15 +97,19 @@ namespace Sytavex.Tests
         public void ColumnChangesOnAnEmptyTableAndTheTableKeepsItsName()
         {
             SqlTable table = Table("t", Column("a", "int", key: true), Column("b", "varchar", 10));
-            table.Columns[1].ColumnInformation = Column("b", "varchar", 50);
+            SqlColumn column = table.Columns[1];
+            column.ColumnInformation = Column("b", "varchar", 50);
             Assert.Equal("t", table.Name);
             Assert.Equal("varchar(50)", table.Columns[1].ColumnInformation.DataType);
+            Assert.Equal("varchar(50)", column.ColumnInformation.DataType);
             Assert.True(table.Columns[0].ColumnInformation.Key);
             test.Database.Query("INSERT INTO [t] VALUES (1, 'x')");
             Assert.Contains("INSERT INTO [t] ([a], [b])", table.ScriptData(SqlScriptType.Create));
             test.Database.Tables.Refresh();
             Assert.NotNull(test.Database.Tables["t"]);
             Assert.Null(test.Database.Tables["2352t"]);
+            column.Remove();
+            Assert.Equal(new[] { "a" }, Names(table));
         }
 
         [Fact]

@@ -80,8 +80,7 @@ namespace Sytavex.SqlAdmin
 		protected override void OnKeyUp(KeyEventArgs e) 
 		{
 			base.OnKeyUp (e);
-			// After any key other than Enter, closing stays true, so a later click selection also
-			// won't close the drop-down until Enter clears it.
+			// After any key other than Enter, closing stays true until the next mouse press.
 			closing = true;
 			mouseDown = false;
 			bool flag = !(e.KeyData == Keys.Return);
@@ -95,6 +94,7 @@ namespace Sytavex.SqlAdmin
 		{
 			base.OnMouseDown (e);
 			mouseDown = true;
+			closing = false;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

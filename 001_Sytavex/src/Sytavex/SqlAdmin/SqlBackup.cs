@@ -171,11 +171,11 @@ namespace Sytavex.SqlAdmin
                 int UIDLocation = -1;
                 int spidLocation = -1;
 
-                //看看处理队列哪一项有区别，确定spid和loginname所在列号
+                //看看处理队列哪一项有区别，确定spid和dbname所在列号
                 for (int i = 1; i <= processes.Columns; i++)
                 {
                     String name = (string)processes.get_ColumnName(i);
-                    if (name.ToUpper().Trim() == "LOGINAME")
+                    if (name.ToUpper().Trim() == "DBNAME")
                     {
                         UIDLocation = i;
                     }
@@ -191,7 +191,7 @@ namespace Sytavex.SqlAdmin
                 for (int i = 1; i <= processes.Rows; i++)
                 {
                     int spid = processes.GetColumnLong(i, spidLocation);
-                    if (((string)processes.GetColumnString(i, UIDLocation)).ToUpper() == dataBaseName)
+                    if (((string)processes.GetColumnString(i, UIDLocation)).ToUpper() == dataBaseName.ToUpper())
                         //看看哪行有我们要还原的DB1
                         //杀死它！
                         dbSql.KillProcess(spid);

@@ -134,6 +134,11 @@ namespace Sytavex.SqlAdmin
 				Table.smoObject = t.smoObject;
 				Table.m_strName = tableName;
 				Table.Columns.Refresh();
+				// This column now stands for the changed column of the new table.
+				SqlColumn changed = Table.Columns[Array.IndexOf(colsinfo, value)];
+				info = changed.info;
+				ColumnName = changed.ColumnName;
+				ColumnHandle = changed.ColumnHandle;
 				t.Columns.Refresh();
 				t.Database.Tables.Refresh();
 			}

@@ -3,7 +3,8 @@
  * column after stripping the table's primary key (when the column is a key) and the column's
  * default, and puts both back if the drop throws. Setting ColumnInformation rebuilds an empty
  * table: it renames the table to a free temporary name, creates a new table under the original
- * name with the changed column, drops the temporary table and points OwnerTable at the new handle.
+ * name with the changed column, drops the temporary table and points OwnerTable and the column at
+ * the new handles.
  * The constructor leaves OwnerTable and m_oSqlDmoColumn null, so both must be assigned before
  * either operation runs.
  */
@@ -158,7 +159,13 @@ namespace Sytavex.SqlAdmin
 				// OwnerTable now wraps the new table's handle, so existing references keep working
 				// under the original name.
 				OwnerTable.m_oSqlDmoTable = newTable.m_oSqlDmoTable;
+				OwnerTable.m_strName = tableName;
 				OwnerTable.Columns.Refresh();
+				// This column now stands for the changed column of the new table.
+				SqlColumn changed = OwnerTable.Columns[Array.IndexOf(arInfo, value)];
+				m_info = changed.m_info;
+				m_name = changed.m_name;
+				m_oSqlDmoColumn = changed.m_oSqlDmoColumn;
 				newTable.Columns.Refresh();
 				newTable.Database.Tables.Refresh();
 			}
