@@ -17,7 +17,7 @@ namespace Sytavex.Conn.Excel
                 // HDR=YES takes the first row as column names. IMEX=1 reads mixed-type columns as
                 // text.
                 ConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + Path + ";Extended Properties='Excel 8.0; HDR=YES; IMEX=1'";
-                OleDbConnection chnConnection = new OleDbConnection(ConnectionString);
+                using OleDbConnection chnConnection = new OleDbConnection(ConnectionString);
                 chnConnection.Open();
                 // The sheet name becomes "[name$]", with any "]" removed so it cannot close the
                 // bracket early.
@@ -52,7 +52,7 @@ namespace Sytavex.Conn.Excel
             Connection.Open();
             try
             {
-                OleDbCommand Command = new OleDbCommand();
+                using OleDbCommand Command = new OleDbCommand();
                 Command.Connection = Connection;
                 string[] columns = new string[] { @"序号", @"年份", @"账套", @"机构", @"公司客户", @"区域", @"场景", @"法务专款名称", @"执行名称", @"交易对手名称", @"交易号", @"账户号", @"币种", @"账户余额", @"多头敞口金额", @"科目余额", @"表内金额", @"表外金额", @"核减金额", @"是否金融性机构", @"存管银行名称", @"存管账号", @"账户开户时间", @"账户销户时间", @"集中方式", @"同业管理类型", @"扣除租赁费后科目余额", @"有无明确抵消措施", @"减记日期" };
                 for (i = 0; i < dt.Rows.Count; i++)

@@ -15,7 +15,7 @@ using NPOI.SS.UserModel;
 
 namespace System.Data.OleDb
 {
-    internal class OleDbConnection
+    internal class OleDbConnection : IDisposable
     {
         private readonly string connectionString;
         internal HSSFWorkbook Workbook;
@@ -44,6 +44,11 @@ namespace System.Data.OleDb
         public void Close()
         {
             Workbook = null;
+        }
+
+        public void Dispose()
+        {
+            Close();
         }
 
         internal ISheet Sheet(string name)
@@ -127,11 +132,16 @@ namespace System.Data.OleDb
         }
     }
 
-    internal class OleDbCommand
+    internal class OleDbCommand : IDisposable
     {
         public OleDbConnection Connection { get; set; }
         public string CommandText { get; set; }
         public OleDbParameterCollection Parameters { get; } = new OleDbParameterCollection();
+
+        public void Dispose()
+        {
+            Connection = null;
+        }
 
         public int ExecuteNonQuery()
         {
