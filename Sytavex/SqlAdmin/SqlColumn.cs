@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 
-using Interop = ComInteropDefinitions.ComInteropHelpers;
+using SQLDMO;
 
 namespace Sytavex.SqlAdmin
 {
@@ -11,7 +11,7 @@ namespace Sytavex.SqlAdmin
 	{
 		internal string ColumnName;
 		private SqlColumnInformation info;
-		internal Interop.IWorksheetView ColumnHandle;
+		internal IColumn ColumnHandle;
 		internal SqlTable OwnerTable;
 
 		internal SqlColumn(SqlColumnInformation columnInfo)
@@ -26,46 +26,46 @@ namespace Sytavex.SqlAdmin
 		//     删除数据列。
 		public void Remove()
 		{
-			bool pkey = ColumnInformation.Key;
-			ArrayList list = new ArrayList();
+			bool isKey = ColumnInformation.Key;
+			ArrayList keyColumns = new ArrayList();
 			int i;
-			if (pkey != false)
+			if (isKey)
 			{
 				// Only the first key whose kind is 1 is taken apart: its column names are saved so
 				// it can be rebuilt if the drop fails, then it is removed and the loop stops.
-				Interop.IWorkbookLink keys = (Interop.IWorkbookLink)((Interop.IShapeCollection)Table.smoObject).GetItems();
+				IKeys keys = Table.smoObject.GetKeys();
 				for (i = 0; i < keys.GetCount(); i++)
 				{
-					Interop.IValueBuffer key = (Interop.IValueBuffer)keys.Item((object)(i + 1));
+					IKey key = keys.Item(i + 1);
 					if (key.GetKind() != 1)
 						continue;
-					Interop.IValueHolder columns = (Interop.IValueHolder)key.GetEntries();
+					IKeyColumns columns = key.GetKeyColumns();
 					int j;
 					for (j = 0; j < columns.GetCount(); j++)
-						list.Add(columns.Item((object)(j + 1)));
-					keys.Remove((object)(i + 1));
+						keyColumns.Add(columns.Item(j + 1));
+					keys.Remove(i + 1);
 					break;
 				}
 			}
 			// The default's text is read before the default is removed, because the catch block
 			// needs it to recreate the default.
-			string name = (string)((Interop.IFontSettings)ColumnHandle.GetDefault()).GetText();
-			((Interop.IFontSettings)ColumnHandle.GetDefault()).Remove();
+			string defaultText = ColumnHandle.GetDefault().GetText();
+			ColumnHandle.GetDefault().Remove();
 			try
 			{
 				ColumnHandle.Remove();
 			}
 			catch
 			{
-				((Interop.IFontSettings)ColumnHandle.GetDefault()).Create(name);
-				if (pkey != false)
+				ColumnHandle.GetDefault().Create(defaultText);
+				if (isKey)
 				{
-					Interop.IValueBuffer constraint = (Interop.IValueBuffer)(object)new Interop.ValueBufferImpl();
+					IKey constraint = new Key();
 					constraint.SetKind(1);
-					Interop.IValueHolder keys = (Interop.IValueHolder)constraint.GetEntries();
-					for (i = 0; i < list.Count; i++)
-						keys.Add((string)list[i]);
-					((Interop.IWorkbookLink)((Interop.IShapeCollection)OwnerTable.smoObject).GetItems()).Add(constraint);
+					IKeyColumns columns = constraint.GetKeyColumns();
+					for (i = 0; i < keyColumns.Count; i++)
+						columns.Add((string)keyColumns[i]);
+					OwnerTable.smoObject.GetKeys().Add(constraint);
 				}
 				// Rethrowing after the restore means the caller still sees the drop failure even
 				// though the default and key are back.
@@ -90,48 +90,48 @@ namespace Sytavex.SqlAdmin
 				// The table is rebuilt under a new definition, so the change is refused unless the
 				// table has no rows.
 				if (Table.Rows != 0)
-					throw new InvalidOperationException((string)Localization.ResourceLookup.GetString2(Resources.Lookup.GetString(2308)));
-				string name1 = (string)ColumnInformation.Name;
+					throw new InvalidOperationException(Localization.ResourceLookup.GetString2(Resources.Lookup.GetString(2308)));
+				string columnName = ColumnInformation.Name;
 				string tableName = Table.Name;
-				string name2 = Resources.Lookup.GetString(2352) + Table.Name;
-				bool exist1 = Table.Database.Tables[name2] != null;
+				string tempName = Resources.Lookup.GetString(2352) + Table.Name;
+				bool exists = Table.Database.Tables[tempName] != null;
 				// Keeps appending a suffix until the temporary name matches no existing table.
-				while (exist1)
+				while (exists)
 				{
-					name2 = name2 + Resources.Lookup.GetString(2364);
-					exist1 = Table.Database.Tables[name2] != null;
+					tempName = tempName + Resources.Lookup.GetString(2364);
+					exists = Table.Database.Tables[tempName] != null;
 				}
 				Table.Columns.Refresh();
 				int count = Table.Columns.Count;
 				SqlColumnInformation[] colsinfo = new SqlColumnInformation[count];
 				for (int i = 0; i < count; i++)
 				{
-					if (Table.Columns[i].ColumnInformation.Name != name1)
+					if (Table.Columns[i].ColumnInformation.Name != columnName)
 						colsinfo[i] = (SqlColumnInformation)Table.Columns[i].ColumnInformation.Clone();
 					else
 						colsinfo[i] = value;
 				}
-				SqlTable t = null;
+				SqlTable newTable = null;
 				// The old table is renamed first so the new table can be created under the
 				// original name.
-				Table.Name = name2;
+				Table.Name = tempName;
 				try
 				{
 					Table.Database.Tables.Refresh();
-					t = (SqlTable)Table.Database.Tables.Add(tableName, colsinfo);
+					newTable = Table.Database.Tables.Add(tableName, colsinfo);
 				}
 				catch
 				{
 					// On failure, any new table with the original name is dropped and the old
 					// table gets its name back.
-					exist1 = Table.Database.Tables[tableName] == null;
-					if (exist1 == false)
+					exists = Table.Database.Tables[tableName] != null;
+					if (exists)
 						Table.Database.Tables[tableName].Remove();
-					Table.Database.Tables[name2].Name = tableName;
+					Table.Database.Tables[tempName].Name = tableName;
 					throw;
 				}
-				Table.Database.Tables[name2].Remove();
-				Table.smoObject = t.smoObject;
+				Table.Database.Tables[tempName].Remove();
+				Table.smoObject = newTable.smoObject;
 				Table.m_strName = tableName;
 				Table.Columns.Refresh();
 				// This column now stands for the changed column of the new table.
@@ -139,8 +139,8 @@ namespace Sytavex.SqlAdmin
 				info = changed.info;
 				ColumnName = changed.ColumnName;
 				ColumnHandle = changed.ColumnHandle;
-				t.Columns.Refresh();
-				t.Database.Tables.Refresh();
+				newTable.Columns.Refresh();
+				newTable.Database.Tables.Refresh();
 			}
 		}
 		//

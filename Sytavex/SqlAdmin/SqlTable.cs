@@ -13,7 +13,7 @@ namespace Sytavex.SqlAdmin
 
 		private DateTime		m_CreateDate;
 		internal SqlDatabase	ownerDatabase;
-		internal ComInteropDefinitions.ComInteropHelpers.IShapeCollection	smoObject;
+		internal SQLDMO.ITable	smoObject;
 		internal string			m_strName;
 		private string			m_strOwner;
 		private SqlObjectType	m_TableType;

@@ -6,31 +6,30 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using ComInteropDefinitions.ComInteropHelpers;
 using MySqlConnector;
 
-namespace ComInteropDefinitions.ComInteropHelpers
+namespace SQLDMO
 {
     /// <summary>A table.</summary>
-    public interface IShapeCollection
+    public interface ITable
     {
         void Remove();
         string Script(int flags, object scriptFilePath, object newName, int script2Type);
         void SetName(string name);
         int GetRows();
-        IWorkbookLink GetItems();
-        SQLDMO.Column[] GetColumns();
+        IKeys GetKeys();
+        Column[] GetColumns();
     }
 
     /// <summary>A column of a table.</summary>
-    public interface IWorksheetView
+    public interface IColumn
     {
-        IFontSettings GetDefault();
+        IDefault GetDefault();
         void Remove();
     }
 
     /// <summary>A column's default.</summary>
-    public interface IFontSettings
+    public interface IDefault
     {
         string GetText();
         void Remove();
@@ -38,31 +37,31 @@ namespace ComInteropDefinitions.ComInteropHelpers
     }
 
     /// <summary>A table's keys, numbered from 1.</summary>
-    public interface IWorkbookLink
+    public interface IKeys
     {
         int GetCount();
-        IValueBuffer Item(object index);
+        IKey Item(object index);
         void Remove(object index);
-        void Add(IValueBuffer key);
+        void Add(IKey key);
     }
 
     /// <summary>A key: its kind (1 the primary key, 2 a unique key) and its columns.</summary>
-    public interface IValueBuffer
+    public interface IKey
     {
         int GetKind();
         void SetKind(int kind);
-        IValueHolder GetEntries();
+        IKeyColumns GetKeyColumns();
     }
 
     /// <summary>A key's column names, numbered from 1.</summary>
-    public interface IValueHolder
+    public interface IKeyColumns
     {
         int GetCount();
         string Item(object index);
         void Add(string name);
     }
 
-    public class ValueBufferImpl : IValueBuffer, IValueHolder
+    public class Key : IKey, IKeyColumns
     {
         internal string Name;
         private int kind;
@@ -70,22 +69,19 @@ namespace ComInteropDefinitions.ComInteropHelpers
 
         public int GetKind() => kind;
         public void SetKind(int kind) => this.kind = kind;
-        public IValueHolder GetEntries() => this;
+        public IKeyColumns GetKeyColumns() => this;
         public int GetCount() => columns.Count;
         public string Item(object index) => columns[Convert.ToInt32(index) - 1];
         public void Add(string name) => columns.Add(name);
     }
-}
 
-namespace SQLDMO
-{
-    public class Table : IShapeCollection, IWorkbookLink
+    public class Table : ITable, IKeys
     {
         private readonly Database database;
         public string Name { get; private set; }
         public readonly string Owner;
         public readonly DateTime CreateDate;
-        private List<ValueBufferImpl> keys;
+        private List<Key> keys;
 
         internal Table(Database database, string name, string owner, DateTime createDate)
         {
@@ -159,15 +155,15 @@ namespace SQLDMO
                     }).ToArray();
         }
 
-        public IWorkbookLink GetItems()
+        public IKeys GetKeys()
         {
-            keys = new List<ValueBufferImpl>();
+            keys = new List<Key>();
             using (MySqlConnection connection = database.Open())
                 foreach (DataRow r in SQLServer.Select(connection, "SELECT INDEX_NAME, COLUMN_NAME FROM information_schema.STATISTICS WHERE TABLE_SCHEMA = @p0 AND TABLE_NAME = @p1 AND NON_UNIQUE = 0 ORDER BY INDEX_NAME <> 'PRIMARY', INDEX_NAME, SEQ_IN_INDEX", database.Name, Name).Rows)
                 {
                     if (keys.Count == 0 || keys[keys.Count - 1].Name != (string)r[0])
                     {
-                        keys.Add(new ValueBufferImpl { Name = (string)r[0] });
+                        keys.Add(new Key { Name = (string)r[0] });
                         keys[keys.Count - 1].SetKind((string)r[0] == "PRIMARY" ? 1 : 2);
                     }
                     keys[keys.Count - 1].Add((string)r[1]);
@@ -175,9 +171,9 @@ namespace SQLDMO
             return this;
         }
 
-        int IWorkbookLink.GetCount() => keys.Count;
+        int IKeys.GetCount() => keys.Count;
 
-        IValueBuffer IWorkbookLink.Item(object index) => keys[Convert.ToInt32(index) - 1];
+        IKey IKeys.Item(object index) => keys[Convert.ToInt32(index) - 1];
 
         /// <summary>
         /// MariaDB keeps an identity column only while an index holds it, where SQL Server lets its
@@ -185,18 +181,18 @@ namespace SQLDMO
         /// </summary>
         private const string IdentityIndex = "identity";
 
-        void IWorkbookLink.Remove(object index)
+        void IKeys.Remove(object index)
         {
-            ValueBufferImpl key = keys[Convert.ToInt32(index) - 1];
+            Key key = keys[Convert.ToInt32(index) - 1];
             Column identity = key.GetKind() == 1 ? GetColumns().FirstOrDefault(c => c.Identity && c.InPrimaryKey) : null;
             Alter((key.GetKind() == 1 ? "DROP PRIMARY KEY" : "DROP INDEX " + SQLServer.Quote(key.Name))
                 + (identity != null ? ", ADD INDEX " + SQLServer.Quote(IdentityIndex) + " (" + SQLServer.Quote(identity.Name) + ")" : ""));
             keys.Remove(key);
         }
 
-        void IWorkbookLink.Add(IValueBuffer key)
+        void IKeys.Add(IKey key)
         {
-            IValueHolder names = key.GetEntries();
+            IKeyColumns names = key.GetKeyColumns();
             string[] columns = Enumerable.Range(1, names.GetCount()).Select(i => SQLServer.Quote(names.Item(i))).ToArray();
             Alter("ADD " + (key.GetKind() == 1 ? "PRIMARY KEY" : "UNIQUE") + " (" + string.Join(", ", columns) + ")"
                 + (key.GetKind() == 1 ? ", DROP INDEX IF EXISTS " + SQLServer.Quote(IdentityIndex) : ""));
@@ -204,7 +200,7 @@ namespace SQLDMO
     }
 
     /// <summary>A column: a definition to create a table with, or one of a table's columns.</summary>
-    public class Column : IWorksheetView, IFontSettings
+    public class Column : IColumn, IDefault
     {
         internal Table table;
         public string Name { get; set; }
@@ -233,24 +229,24 @@ namespace SQLDMO
                 + (DefaultText != null ? " DEFAULT " + DefaultText : "") + (Identity ? " AUTO_INCREMENT" : "");
         }
 
-        public IFontSettings GetDefault() => this;
+        public IDefault GetDefault() => this;
 
-        string IFontSettings.GetText() => DefaultText;
+        string IDefault.GetText() => DefaultText;
 
-        void IFontSettings.Remove()
+        void IDefault.Remove()
         {
             table.Alter("ALTER COLUMN " + SQLServer.Quote(Name) + " DROP DEFAULT");
             DefaultText = null;
         }
 
-        void IFontSettings.Create(string text)
+        void IDefault.Create(string text)
         {
             if (text != null)
                 table.Alter("ALTER COLUMN " + SQLServer.Quote(Name) + " SET DEFAULT " + text);
             DefaultText = text;
         }
 
-        void IWorksheetView.Remove()
+        void IColumn.Remove()
         {
             table.Alter("DROP COLUMN " + SQLServer.Quote(Name));
         }
