@@ -46,7 +46,6 @@ namespace Sytavex.Common
         /// <returns>解码后的字符串</returns>
         public static string Decode(string strHtml)
         {
-            string strOutput;
             strHtml = strHtml.Replace("&quot;", "\"");
             strHtml = strHtml.Replace("&nbsp;", " ");
             strHtml = strHtml.Replace("&#39;", "'");
@@ -54,9 +53,8 @@ namespace Sytavex.Common
             strHtml = strHtml.Replace("&lt;br /&gt;", "\r");
             strHtml = strHtml.Replace("&lt;", "<");
             strHtml = strHtml.Replace("&gt;", ">");
-            strOutput = strHtml;
 
-            return strOutput;
+            return strHtml;
         }
 
         /// <summary>
@@ -66,7 +64,6 @@ namespace Sytavex.Common
         /// <returns>编码后的字符串</returns>
         public static string Encode(string strHtml)
         {
-            string strOutput;
             strHtml = strHtml.Replace(">", "&gt;");
             strHtml = strHtml.Replace("<", "&lt;");
 
@@ -76,8 +73,7 @@ namespace Sytavex.Common
             strHtml = strHtml.Replace(" ", "&nbsp;");
             strHtml = strHtml.Replace("\"", "&quot;");
 
-            strOutput = strHtml;
-            return strOutput;
+            return strHtml;
         }
         #endregion
         #region 加密解密
@@ -89,7 +85,7 @@ namespace Sytavex.Common
         /// <returns>密文，字符类型</returns>
         public static string DESEncrypt(string pass)
         {
-            byte[] bKey;
+            byte[] bInput;
             byte[] bResult;
             MemoryStream msResult;
             string strResult;
@@ -97,9 +93,9 @@ namespace Sytavex.Common
             {
                 DESCryptoServiceProvider cDESW = new DESCryptoServiceProvider();
                 msResult = new MemoryStream();
-                bKey = System.Text.Encoding.UTF8.GetBytes(pass);
+                bInput = System.Text.Encoding.UTF8.GetBytes(pass);
                 CryptoStream cStream = new CryptoStream(msResult, cDESW.CreateEncryptor(Param.Key_64, Param.Iv_64), CryptoStreamMode.Write);
-                cStream.Write(bKey, 0, bKey.Length);
+                cStream.Write(bInput, 0, bInput.Length);
                 cStream.FlushFinalBlock();
                 bResult = msResult.ToArray();
                 msResult.Close();
@@ -119,7 +115,7 @@ namespace Sytavex.Common
         /// <returns>原明文,字符类型</returns>
         public static string DESDecrypt(string pass)
         {
-            byte[] bKey;
+            byte[] bInput;
             byte[] bResult;
             MemoryStream msResult;
             string strResult;
@@ -127,10 +123,10 @@ namespace Sytavex.Common
             {
                 DESCryptoServiceProvider cDESW = new DESCryptoServiceProvider();
                 msResult = new MemoryStream();
-                bKey = Convert.FromBase64String(pass);
+                bInput = Convert.FromBase64String(pass);
                 CryptoStream cStream = new CryptoStream(msResult, cDESW.CreateDecryptor(Param.Key_64, Param.Iv_64), CryptoStreamMode.Write);
 
-                cStream.Write(bKey, 0, bKey.Length);
+                cStream.Write(bInput, 0, bInput.Length);
                 cStream.FlushFinalBlock();
                 bResult = msResult.ToArray();
                 msResult.Close();

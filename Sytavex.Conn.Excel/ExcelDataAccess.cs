@@ -22,13 +22,12 @@ namespace Sytavex.Conn.Excel
                 // The sheet name becomes "[name$]", with any "]" removed so it cannot close the
                 // bracket early.
                 OleDbDataAdapter pcmdAdapter = new OleDbDataAdapter("select * from [" + fileName.Replace("]", "") + "$]", ConnectionString);
-                DataSet Dt = new DataSet();
-                pcmdAdapter.Fill(Dt);
+                DataSet dataSet = new DataSet();
+                pcmdAdapter.Fill(dataSet);
                 chnConnection.Close();
-                DataTable dt = Dt.Tables[0];
-                return dt;
+                return dataSet.Tables[0];
             }
-            catch (Exception E)
+            catch (Exception)
             {
                 // Any failure, including a missing file or sheet, yields null.
                 return null;

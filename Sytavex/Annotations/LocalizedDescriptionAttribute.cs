@@ -19,7 +19,7 @@ namespace Annotations
 				{
 					localized = true;
 
-					DescriptionValue = ResourceLookup.GetString2(base.Description);
+					DescriptionValue = ResourceLookup.GetString(base.Description);
 				}
 
 				return base.Description;

@@ -5,7 +5,7 @@ namespace Localization
 {
 	internal sealed class ResourceLookup
 	{
-		private static object instance;
+		private static ResourceLookup instance;
 
 		private ResourceManager resourceManager;
 
@@ -27,10 +27,10 @@ namespace Localization
 				}
 			}
 
-			return (ResourceLookup)instance;
+			return instance;
 		}
 
-		public static object GetObject2(object name)
+		public static object GetObject(object name)
 		{
 			return GetObjectForCulture(null, name);
 		}
@@ -48,7 +48,7 @@ namespace Localization
 			return lookup.resourceManager.GetObject((string)name, (CultureInfo)culture);
 		}
 
-		public static string GetString2(object name)
+		public static string GetString(object name)
 		{
 			return GetStringForCulture(null, name);
 		}

@@ -83,8 +83,7 @@ namespace Sytavex.SqlAdmin
 			// After any key other than Enter, closing stays true until the next mouse press.
 			closing = true;
 			mouseDown = false;
-			bool flag = !(e.KeyData == Keys.Return);
-			if (flag) return;
+			if (e.KeyData != Keys.Return) return;
 			closing = false;
 			this.edSvc.CloseDropDown();
 		}
@@ -110,8 +109,7 @@ namespace Sytavex.SqlAdmin
 			base.OnSelectedIndexChanged (e);
 			// For example, a click on an entry sets mouseDown, the index changes, and the
 			// drop-down closes; arrow-key moves leave mouseDown false and keep it open.
-			bool flag = !mouseDown || closing;
-			if (flag) return;
+			if (!mouseDown || closing) return;
 			mouseDown = false;
 			closing = false;
 			this.edSvc.CloseDropDown();

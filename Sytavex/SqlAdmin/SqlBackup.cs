@@ -137,20 +137,20 @@ namespace Sytavex.SqlAdmin
 		/// <param name="fileName"></param>
 		public bool DeleteDBBak(string fileName)
 		{
-			bool Reeller = false;
+			bool deleted = false;
 			// Gives true only when the file existed and Delete did not throw; a missing file gives
 			// false without an exception.
 			if(File.Exists(fileName) == true)
 			{
 				File.Delete(fileName);
-				Reeller = true;
+				deleted = true;
 			}
 			else
 			{
-				Reeller = false;
+				deleted = false;
 			}
 			//返回值为真表示这个文件存在，假表示文件不存在可能已经被删除
-			return Reeller;
+			return deleted;
 		}	
 
 		/// <summary>
@@ -168,22 +168,22 @@ namespace Sytavex.SqlAdmin
                 // Column positions in the returned process table are looked up by name below
                 // rather than assumed.
                 SQLDMO.QueryResults processes = dbSql.EnumProcesses(-1);
-                int UIDLocation = -1;
+                int dbNameLocation = -1;
                 int spidLocation = -1;
 
                 //看看处理队列哪一项有区别，确定spid和dbname所在列号
                 for (int i = 1; i <= processes.Columns; i++)
                 {
-                    String name = (string)processes.get_ColumnName(i);
+                    String name = processes.get_ColumnName(i);
                     if (name.ToUpper().Trim() == "DBNAME")
                     {
-                        UIDLocation = i;
+                        dbNameLocation = i;
                     }
                     else if (name.ToUpper().Trim() == "SPID")
                     {
                         spidLocation = i;
                     }
-                    if (UIDLocation != -1 && spidLocation != -1)
+                    if (dbNameLocation != -1 && spidLocation != -1)
                         break;
                 }
 
@@ -191,7 +191,7 @@ namespace Sytavex.SqlAdmin
                 for (int i = 1; i <= processes.Rows; i++)
                 {
                     int spid = processes.GetColumnLong(i, spidLocation);
-                    if (((string)processes.GetColumnString(i, UIDLocation)).ToUpper() == dataBaseName.ToUpper())
+                    if (processes.GetColumnString(i, dbNameLocation).ToUpper() == dataBaseName.ToUpper())
                         //看看哪行有我们要还原的DB1
                         //杀死它！
                         dbSql.KillProcess(spid);
@@ -293,7 +293,7 @@ namespace Sytavex.SqlAdmin
 				// Takes the last write time, not the creation time, despite the column name.
 				dr1["createDate"] = fi.LastWriteTime.ToString("yyyy-MM-dd HH:mm:ss");
 				// FileInfo.Extension includes the leading dot, for example ".bak".
-				dr1["fileType"] = fi.Extension.ToString();
+				dr1["fileType"] = fi.Extension;
 				dt.Rows.Add(dr1);
 			};
 

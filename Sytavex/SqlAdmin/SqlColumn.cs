@@ -90,7 +90,7 @@ namespace Sytavex.SqlAdmin
 				// The table is rebuilt under a new definition, so the change is refused unless the
 				// table has no rows.
 				if (Table.Rows != 0)
-					throw new InvalidOperationException(Localization.ResourceLookup.GetString2(Resources.Lookup.GetString(2308)));
+					throw new InvalidOperationException(Localization.ResourceLookup.GetString(Resources.Lookup.GetString(2308)));
 				string columnName = ColumnInformation.Name;
 				string tableName = Table.Name;
 				string tempName = Resources.Lookup.GetString(2352) + Table.Name;

@@ -25,7 +25,7 @@ namespace Sytavex.SqlAdmin
 		{
 			// The connection string splits on '=' and ';' into key, value, key, value and so on,
 			// so the fourth value is at index 7; fewer parts throw IndexOutOfRangeException.
-			return ConnectionFilterSytavexSqlServer.Split('=', ';')[7].ToString(); 
+			return ConnectionFilterSytavexSqlServer.Split('=', ';')[7]; 
 		}
         ///  <summary>
         /// 数据库密码
@@ -35,7 +35,7 @@ namespace Sytavex.SqlAdmin
         public string SytavexSqlpwd()
 		{
 			// The third value of the connection string.
-			return ConnectionFilterSytavexSqlServer.Split('=', ';')[5].ToString(); 
+			return ConnectionFilterSytavexSqlServer.Split('=', ';')[5]; 
 		}
         ///  <summary>
         /// 数据库服务器
@@ -46,7 +46,7 @@ namespace Sytavex.SqlAdmin
 		{			
 			// The first value of the connection string. A string with no '=' or ';' throws
 			// IndexOutOfRangeException.
-			return ConnectionFilterSytavexSqlServer.Split('=', ';')[1].ToString(); 
+			return ConnectionFilterSytavexSqlServer.Split('=', ';')[1]; 
 		}
         ///  <summary>
         /// 数据库连接用户
@@ -55,7 +55,7 @@ namespace Sytavex.SqlAdmin
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public string SytavexSqluid()
 		{			
-			return ConnectionFilterSytavexSqlServer.Split('=', ';')[3].ToString(); 		
+			return ConnectionFilterSytavexSqlServer.Split('=', ';')[3]; 		
 		}			
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -64,7 +64,7 @@ public SqlGetConnect ()
 
             // The Replace runs once here, so every getter splits the string with "密码" already
             // renamed to "pwd".
-            ConnectionFilterSytavexSqlServer = Sytavex.Common.Param.GetConStr().ToString().Replace("密码", "pwd").ToString();
+            ConnectionFilterSytavexSqlServer = Sytavex.Common.Param.GetConStr().Replace("密码", "pwd");
 		}
 	}
 

@@ -34,19 +34,17 @@ namespace Sytavex.SqlAdmin {
         public string Script(SqlScriptType scriptType) {
             // Starts with no options, and each requested flag adds one DMO option; for example,
             // Create plus Drop gives Default plus Drops.
-            SQLDMO_SCRIPT_TYPE num = 0;
-            string script;
+            SQLDMO_SCRIPT_TYPE options = 0;
             if ((scriptType & SqlScriptType.Create) == SqlScriptType.Create) {
-                num |= SQLDMO_SCRIPT_TYPE.SQLDMOScript_Default;
+                options |= SQLDMO_SCRIPT_TYPE.SQLDMOScript_Default;
             }
             if ((scriptType & SqlScriptType.Drop) == SqlScriptType.Drop) {
-                num |= SQLDMO_SCRIPT_TYPE.SQLDMOScript_Drops;
+                options |= SQLDMO_SCRIPT_TYPE.SQLDMOScript_Drops;
             }
             if ((scriptType & SqlScriptType.Comments) == SqlScriptType.Comments) {
-                num |= SQLDMO_SCRIPT_TYPE.SQLDMOScript_IncludeHeaders;
+                options |= SQLDMO_SCRIPT_TYPE.SQLDMOScript_IncludeHeaders;
             }
-            script = this.procedureHandle.Script(num, null, SQLDMO_SCRIPT2_TYPE.SQLDMOScript2_Default);
-            return script;
+            return this.procedureHandle.Script(options, null, SQLDMO_SCRIPT2_TYPE.SQLDMOScript2_Default);
         }
 
         public DateTime CreateDate =>

@@ -77,13 +77,13 @@ namespace Sytavex.SqlAdmin
 			// Only the first result set of the query is read; every row of the table is loaded
 			// into memory before any script is written. A "]" in the name is doubled so the
 			// bracketed identifier stays intact.
-			pTable = (System.Data.DataTable)((object[])Database.Query("SELECT * FROM [" + m_strName.Replace("]", "]]") + "]"))[0];
+			pTable = Database.Query("SELECT * FROM [" + m_strName.Replace("]", "]]") + "]")[0];
 
 			strBuilder = new StringBuilder();
 
 			if ((scriptType & SqlScriptType.Comments) == SqlScriptType.Comments)
 			{
-				strBuilder.Append(String.Format((string)Localization.ResourceLookup.GetString2("TableDataScriptHeader") + "\r\n", m_strName));
+				strBuilder.Append(String.Format(Localization.ResourceLookup.GetString("TableDataScriptHeader") + "\r\n", m_strName));
 			}
 
 			bIdentity = false;
@@ -100,7 +100,7 @@ namespace Sytavex.SqlAdmin
 					bIdentity = true;
 			}
 
-			strFields = (string)string.Join(", ", strValues);
+			strFields = string.Join(", ", strValues);
 
 			// Without IDENTITY_INSERT ON, SQL Server rejects explicit values for an identity
 			// column, and the column list always includes every column.
@@ -111,9 +111,9 @@ namespace Sytavex.SqlAdmin
 
 			// Values are matched to names by position, so the query's column order must agree with
 			// the Columns collection order.
-			for (int i = 0; i < (int)pTable.Rows.Count; ++i)
+			for (int i = 0; i < pTable.Rows.Count; ++i)
 			{
-				row = (object[])pTable.Rows[i].ItemArray;
+				row = pTable.Rows[i].ItemArray;
 
 				strBuilder.Append(String.Format("INSERT INTO [{0}] ({1})\r\nVALUES (", m_strName, strFields));
 
@@ -230,9 +230,7 @@ namespace Sytavex.SqlAdmin
 			}
 
 			// The combined flags go to the COM object in one call, which produces a single script.
-			string strSchema = (string)smoObject.Script(nFlags, null, null, 0);
-
-			return strSchema;
+			return smoObject.Script(nFlags, null, null, 0);
 		}
 
 		public SqlColumnCollection Columns
