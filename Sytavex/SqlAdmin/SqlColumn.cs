@@ -33,7 +33,7 @@ namespace Sytavex.SqlAdmin
 			{
 				// Only the first key whose kind is 1 is taken apart: its column names are saved so
 				// it can be rebuilt if the drop fails, then it is removed and the loop stops.
-				IKeys keys = Table.smoObject.GetKeys();
+				IKeys keys = Table.dmoTable.GetKeys();
 				for (i = 0; i < keys.GetCount(); i++)
 				{
 					IKey key = keys.Item(i + 1);
@@ -65,7 +65,7 @@ namespace Sytavex.SqlAdmin
 					IKeyColumns columns = constraint.GetKeyColumns();
 					for (i = 0; i < keyColumns.Count; i++)
 						columns.Add((string)keyColumns[i]);
-					OwnerTable.smoObject.GetKeys().Add(constraint);
+					OwnerTable.dmoTable.GetKeys().Add(constraint);
 				}
 				// Rethrowing after the restore means the caller still sees the drop failure even
 				// though the default and key are back.
@@ -131,7 +131,7 @@ namespace Sytavex.SqlAdmin
 					throw;
 				}
 				Table.Database.Tables[tempName].Remove();
-				Table.smoObject = newTable.smoObject;
+				Table.dmoTable = newTable.dmoTable;
 				Table.m_strName = tableName;
 				Table.Columns.Refresh();
 				// This column now stands for the changed column of the new table.

@@ -20,7 +20,7 @@ namespace Sytavex.SqlAdmin
 		{
 			m_Columns.Clear();
 
-			foreach (SQLDMO.Column c in m_Table.smoObject.GetColumns())
+			foreach (SQLDMO.Column c in m_Table.dmoTable.GetColumns())
 			{
 				SqlColumnInformation info = new SqlColumnInformation();
 				info.Name = c.Name;

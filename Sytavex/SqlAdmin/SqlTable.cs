@@ -13,7 +13,7 @@ namespace Sytavex.SqlAdmin
 
 		private DateTime		m_CreateDate;
 		internal SqlDatabase	ownerDatabase;
-		internal SQLDMO.ITable	smoObject;
+		internal SQLDMO.ITable	dmoTable;
 		internal string			m_strName;
 		private string			m_strOwner;
 		private SqlObjectType	m_TableType;
@@ -46,7 +46,7 @@ namespace Sytavex.SqlAdmin
 		internal SqlTable(string name, string owner, SqlObjectType tableType, DateTime createDate)
 		{
 			ownerDatabase = null;
-			smoObject = null;
+			dmoTable = null;
 			m_CreateDate = createDate;
 			m_strName = name;
 			m_strOwner = owner;
@@ -59,7 +59,7 @@ namespace Sytavex.SqlAdmin
 
 		public void Remove()
 		{
-			smoObject.Remove();
+			dmoTable.Remove();
 		}
 
 		public string ScriptData(SqlScriptType scriptType)
@@ -230,7 +230,7 @@ namespace Sytavex.SqlAdmin
 			}
 
 			// The combined flags go to the COM object in one call, which produces a single script.
-			return smoObject.Script(nFlags, null, null, 0);
+			return dmoTable.Script(nFlags, null, null, 0);
 		}
 
 		public SqlColumnCollection Columns
@@ -272,7 +272,7 @@ namespace Sytavex.SqlAdmin
 			{
 				// The server object is renamed first, so a failed rename leaves the cached name
 				// unchanged.
-				smoObject.SetName(value);
+				dmoTable.SetName(value);
 				m_strName = value;
 			}
 		}
@@ -290,7 +290,7 @@ namespace Sytavex.SqlAdmin
 			get
 			{
 				// The row count is fetched from the server on every read and is not cached.
-				return smoObject.GetRows();
+				return dmoTable.GetRows();
 			}
 		}
 

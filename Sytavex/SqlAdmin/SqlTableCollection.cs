@@ -29,7 +29,7 @@ namespace Sytavex.SqlAdmin
 		{
 			SqlTable table = new SqlTable(t.Name, t.Owner, SqlObjectType.User, t.CreateDate);
 			table.ownerDatabase = m_Database;
-			table.smoObject = t;
+			table.dmoTable = t;
 			return table;
 		}
 
