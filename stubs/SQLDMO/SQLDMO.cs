@@ -283,7 +283,7 @@ namespace SQLDMO
 
         public string Script(SQLDMO_SCRIPT_TYPE ScriptType, object ScriptFilePath, SQLDMO_SCRIPT2_TYPE Script2Type)
         {
-            return Table.Script((int)ScriptType, "Stored Procedure", "PROCEDURE", Name, () => Text);
+            return Table.Script(ScriptType, "Stored Procedure", "PROCEDURE", Name, () => Text);
         }
 
         public void Remove()

@@ -118,22 +118,22 @@ namespace SQLDMO
 
         public string Script(int flags, object scriptFilePath, object newName, int script2Type)
         {
-            return Script(flags, "Table", "TABLE", Name, () =>
+            return Script((SQLDMO_SCRIPT_TYPE)flags, "Table", "TABLE", Name, () =>
             {
                 using (MySqlConnection connection = database.Open())
                     return (string)SQLServer.Select(connection, "SHOW CREATE TABLE " + SQLServer.Quote(Name)).Rows[0][1];
             });
         }
 
-        /// <summary>A header comment (flag 131072), a DROP statement (1) and the create text (4).</summary>
-        internal static string Script(int flags, string kind, string keyword, string name, Func<string> create)
+        /// <summary>A header comment, a DROP statement and the create text, as the flags ask.</summary>
+        internal static string Script(SQLDMO_SCRIPT_TYPE flags, string kind, string keyword, string name, Func<string> create)
         {
             string script = "";
-            if ((flags & 131072) != 0)
+            if (flags.HasFlag(SQLDMO_SCRIPT_TYPE.SQLDMOScript_IncludeHeaders))
                 script += "/****** Object:  " + kind + " " + name + "    Script Date: " + DateTime.Now + " ******/\r\n";
-            if ((flags & 1) != 0)
+            if (flags.HasFlag(SQLDMO_SCRIPT_TYPE.SQLDMOScript_Drops))
                 script += "DROP " + keyword + " IF EXISTS " + SQLServer.Quote(name) + ";\r\n";
-            if ((flags & 4) != 0)
+            if (flags.HasFlag(SQLDMO_SCRIPT_TYPE.SQLDMOScript_Default))
                 script += create() + ";\r\n";
             return script;
         }
