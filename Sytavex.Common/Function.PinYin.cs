@@ -76,8 +76,8 @@ namespace Sytavex.Common
                 // The lead GBK byte minus 160 gives the zone number: for example, lead byte 0xB0
                 // (176) gives 16 and 0xF7 (247) gives 87, so only lead bytes 176 to 247 are looked
                 // up.
-                int gapValue = tmpBytes[0] - 160;
-                if (gapValue < 16 || gapValue > 87)
+                int zone = tmpBytes[0] - 160;
+                if (zone < 16 || zone > 87)
                 {
                     result.Append(bl[i]);
                     continue;
