@@ -269,20 +269,20 @@ namespace Sytavex.SqlAdmin
 		public System.Data.DataTable GetBakFileList(string vPath, string dirPath, string FileType) 
 		{
 			System.Data.DataTable dt = null ;
-			System.IO.FileInfo[] strFileList ;
+			System.IO.FileInfo[] fileList ;
 			DataRow dr1;
 
 			dr1 = null ;
 			dt = BakTable();
 			// FileType is given without its dot; for example, "bak" builds the pattern "*.bak".
-			strFileList = new System.IO.DirectoryInfo(dirPath).GetFiles("*."+FileType+"");
+			fileList = new System.IO.DirectoryInfo(dirPath).GetFiles("*."+FileType+"");
 
 			// Rows are added in the order produced by DateTimeFileComparer.
-			Array.Sort(strFileList, new DateTimeFileComparer());			
+			Array.Sort(fileList, new DateTimeFileComparer());			
 	
-			for (int i = 0; i < strFileList.Length; i++)
+			for (int i = 0; i < fileList.Length; i++)
 			{
-				System.IO.FileInfo fi = strFileList[i];
+				System.IO.FileInfo fi = fileList[i];
 				dr1 = dt.NewRow();
 				dr1["fileName"] = fi.Name;
 				// Every row gets the vPath argument, not the physical folder that was scanned.
