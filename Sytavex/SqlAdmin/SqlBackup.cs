@@ -251,14 +251,13 @@ namespace Sytavex.SqlAdmin
 		/// <returns></returns>
 		public static string GetBakFileDir() 
 		{
-			string dir, filePath;
+			string filePath;
 			// A missing DBBakFilePath setting falls back to an empty string rather than null.
 			if(System.Configuration.ConfigurationManager.AppSettings["DBBakFilePath"] != null )
 				filePath = System.Configuration.ConfigurationManager.AppSettings["DBBakFilePath"];
 			else
 				filePath = "";	//默认目录
-			dir = filePath ;
-			return dir;
+			return filePath;
 		}
 		/// <summary>
 		/// 取得备份文件列表
