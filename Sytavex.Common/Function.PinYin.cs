@@ -61,16 +61,16 @@ namespace Sytavex.Common
             {
                 throw new ArgumentException("请提供正确的字符串！");
             }
-            char[] bl = str.ToCharArray();
-            byte[] tmpBytes = new byte[2];
+            char[] chars = str.ToCharArray();
+            byte[] tmpBytes;
             StringBuilder result = new StringBuilder();
-            for (int i = 0; i < bl.Length; i++)
+            for (int i = 0; i < chars.Length; i++)
             {
-                tmpBytes = _encoding.GetBytes(bl[i].ToString());
+                tmpBytes = _encoding.GetBytes(chars[i].ToString());
                 // A character that encodes to one byte, such as ASCII, is copied as is.
                 if (tmpBytes.Length == 1)
                 {
-                    result.Append(bl[i]);
+                    result.Append(chars[i]);
                     continue;
                 }
                 // The lead GBK byte minus 160 gives the zone number: for example, lead byte 0xB0
@@ -79,7 +79,7 @@ namespace Sytavex.Common
                 int zone = tmpBytes[0] - 160;
                 if (zone < 16 || zone > 87)
                 {
-                    result.Append(bl[i]);
+                    result.Append(chars[i]);
                     continue;
                 }
                 bool found = false;
@@ -88,7 +88,7 @@ namespace Sytavex.Common
                 // earliest one.
                 for (int j = 0; j < chineseFirstSpell.Length; j++)
                 {
-                    if (chineseFirstSpell[j][1].IndexOf(bl[i]) != -1)
+                    if (chineseFirstSpell[j][1].IndexOf(chars[i]) != -1)
                     {
                         result.Append(chineseFirstSpell[j][0]);
                         found = true;
@@ -98,7 +98,7 @@ namespace Sytavex.Common
                 // A character in the zone range that no row lists is kept unchanged, not dropped.
                 if (!found)
                 {
-                    result.Append(bl[i]);
+                    result.Append(chars[i]);
                 }
             }
             return result.ToString();

@@ -47,25 +47,23 @@ namespace Sytavex.Common
         /// <returns></returns>  
         public static string SubStrByByte(string str, int n)
         {
-            string r = string.Empty;
+            string result = string.Empty;
             int i = 0;
-            bool t;
             // When the Encoding.Default byte count is within n, str is returned unchanged without
             // scanning.
-            t = System.Text.Encoding.Default.GetByteCount(str) > n;
-            if (!t)
+            if (System.Text.Encoding.Default.GetByteCount(str) <= n)
             {
                 return str;
             }
-            char[] p;
-            p = str.ToCharArray();
+            char[] chars;
+            chars = str.ToCharArray();
             // Codes 19968 to 40869 add 2 to i and others add 1; i is checked before appending, so
             // n=3 on "a中文" gives a(1), 中(3), then stops, and a double character taken at width n-1
             // ends at n+1.
-            for (int j = 0; j < p.Length && i < n; j++)
+            for (int j = 0; j < chars.Length && i < n; j++)
             {
-                r += p[j];
-                if (p[j] < 19968 || p[j] > 40869)
+                result += chars[j];
+                if (chars[j] < 19968 || chars[j] > 40869)
                 {
                     i++;
                 }
@@ -74,7 +72,7 @@ namespace Sytavex.Common
                     i += 2;
                 }
             }
-            return r;
+            return result;
         }
 
 
