@@ -32,7 +32,7 @@ namespace Sytavex.Common
             // a match, so the column order matters. Rows are scanned from the first, so when two
             // rows could match, the earlier one decides. The whole jagged array is allocated again
             // on every call.
-            string[][] z = new string[][] // 给每个字赋拼音值
+            string[][] table = new string[][] // 给每个字赋拼音值
                 {
                     new string[]{"002","a"},new string[]{"055","ai"},new string[]{"099","an"},new string[]{"155","ang"},new string[]{"216","ao"},
                     new string[]{"417","ba"},new string[]{"646","bai"},new string[]{"753","ban"},new string[]{"910","bang"},
@@ -58,10 +58,6 @@ namespace Sytavex.Common
                     new string[]{"53028","ya"},new string[]{"53309","yan"},new string[]{"53509","yang"},new string[]{"53734","yao"},new string[]{"53961","ye"},new string[]{"53993","yi"},new string[]{"54359","yin"},new string[]{"54961","ying"},new string[]{"55103","yo"},new string[]{"55298","yong"},new string[]{"55720","you"},new string[]{"56030","yu"},new string[]{"56745","yuan"},new string[]{"56827","yue"},new string[]{"57071","yun"},new string[]{"57168","za"},new string[]{"57206","zai"},new string[]{"57308","zan"},new string[]{"57618","zang"},new string[]{"57675","zao"},new string[]{"57932","ze"},new string[]{"57933","zei"},new string[]{"57998","zen"},new string[]{"58022","zeng"},new string[]{"58104","zha"},new string[]{"58209","zhai"},new string[]{"58417","zhan"},new string[]{"58654","zhang"},new string[]{"58874","zhao"},new string[]{"59070","zhe"},new string[]{"59595","zhen"},new string[]{"59844","zheng"},new string[]{"59994","zhi"},new string[]{"60502","zhong"},new string[]{"60703","zhou"},
                     new string[]{"60989","zhu"},new string[]{"61207","zhua"},new string[]{"61241","zhuai"},new string[]{"61343","zhuan"},new string[]{"61456","zhuang"},new string[]{"61475","zhui"},new string[]{"61583","zhun"},new string[]{"61639","zhuo"},
                     new string[]{"61688","zi"},new string[]{"61975","zong"},new string[]{"62094","zou"},new string[]{"62293","zu"},new string[]{"62385","zuan"},new string[]{"62447","zui"},new string[]{"62512","zun"},new string[]{"62560","zuo"} };
-            // The lookup loop reads the table only through n, which refers to the same array as z.
-            // A change made through either name is therefore seen through both.
-            string[][] n = z;
-
             // The null check runs after the table is built but before the encoding is fetched. A
             // null input therefore returns null without GetEncoding or ToCharArray ever being
             // called.
@@ -77,41 +73,41 @@ namespace Sytavex.Common
             if (gb == null)
                 throw new ArgumentException();
 
-            // i holds the current character's lead byte minus 160. It is reassigned for each
+            // zone holds the current character's lead byte minus 160. It is reassigned for each
             // double-byte character and is read only by the range test.
-            int i = 0;
+            int zone = 0;
             // Working on a char array means each UTF-16 code unit is handled on its own, so the
             // two halves of a surrogate pair are encoded separately. Each lone half cannot be
             // encoded, comes back as the single '?' byte and is copied unchanged, so the pair
             // stays intact in the output.
-            char[] s = (str.ToCharArray());
-            byte[] bytes = new byte[2];
+            char[] chars = str.ToCharArray();
+            byte[] bytes;
             StringBuilder output = new StringBuilder();
-            // Each pass appends exactly one piece to output for one char of s, in input order.
+            // Each pass appends exactly one piece to output for one char of chars, in input order.
             // Every input character therefore leads to either itself or one table string, in the
             // same position.
-            for (int j = 0; j < s.Length; j++)                // 逐个检查
+            for (int j = 0; j < chars.Length; j++)            // 逐个检查
             {
                 // Encoding a single character gives one byte for ASCII and for anything replaced
                 // by '?'. It gives two bytes, lead byte first, for a GB2312 double-byte character.
-                bytes = gb.GetBytes(s[j].ToString());
+                bytes = gb.GetBytes(chars[j].ToString());
                 // A single-byte result, such as a Latin letter or a digit, is copied through
                 // without consulting the table.
                 if (bytes.Length == 1)
                 {
-                    output.Append(s[j]);
+                    output.Append(chars[j]);
                     continue;
                 }
                 // Subtracting 160 (0xA0) turns the lead byte into a GB2312 row number. For
                 // example, a lead byte of 0xB0 (176) gives 16, and a lead byte of 0xA1 (161) gives
                 // 1.
-                i = bytes[0] - 160;
+                zone = bytes[0] - 160;
                 // Rows 16 through 87, that is lead bytes 0xB0 to 0xF7, are the GB2312 rows that
                 // hold Chinese characters. Full-width punctuation and symbols sit in lower rows: a
                 // lead byte of 0xA1 gives 1, fails this test, and the character is copied.
-                if (16 > i || i > 87)                         // 不在汉字区内的字符保持原样
+                if (16 > zone || zone > 87)                   // 不在汉字区内的字符保持原样
                 {
-                    output.Append(s[j]);
+                    output.Append(chars[j]);
                     continue;
                 }
                 // found records whether any row matched. The inner loop can end either through
@@ -121,16 +117,16 @@ namespace Sytavex.Common
                 // Rows are tried from index 0 upward and the first match ends the scan. A
                 // character that matches nothing is compared against every row before it is
                 // copied.
-                for (int k = 0; k < n.Length; k++)            // 逐条查找包含该字的拼音
+                for (int k = 0; k < table.Length; k++)        // 逐条查找包含该字的拼音
                 {
                     // A row matches when the character occurs anywhere in its element 1, since
                     // String.IndexOf(char) returns -1 only when the character is absent.
-                    if (n[k][1].IndexOf(s[j]) != -1)
+                    if (table[k][1].IndexOf(chars[j]) != -1)
                     {
                         // On a match, the row's element 0 is appended in place of the character.
                         // The break then stops the scan, so at most one row's string is added for
                         // any character.
-                        output.Append(n[k][0]);
+                        output.Append(table[k][0]);
                         found = true;
                         break;
                     }
@@ -138,12 +134,11 @@ namespace Sytavex.Common
                 // When every row was tried without a match, the original character is appended, so
                 // a double-byte character from the Chinese rows is never dropped from the output.
                 if (!found)                                   // 未能识别的汉字保持原样
-                    output.Append(s[j]);
+                    output.Append(chars[j]);
             }
             // The builder's contents become the returned string, so a non-null input never yields
             // null.
-            string y = output.ToString();
-            return y;
+            return output.ToString();
         }
     }
 }
