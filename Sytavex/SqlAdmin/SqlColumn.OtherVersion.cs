@@ -22,7 +22,7 @@ namespace Sytavex.SqlAdmin
 	{
 		internal string m_name;
 		SqlColumnInformation m_info;
-		internal ColumnHandle m_oSqlDmoColumn;
+		internal IColumn m_oSqlDmoColumn;
 		internal SqlTable OwnerTable;
 
 		#region Constructor
@@ -48,15 +48,15 @@ namespace Sytavex.SqlAdmin
 			// Its columns are kept so that the key can be rebuilt if the drop fails
 			if (isKey)
 			{
-				IColumnList keys = OwnerTable.m_oSqlDmoTable.GetKeys();
-				for (int i = 0; i < keys.Count(); i++)
+				IKeys keys = OwnerTable.dmoTable.GetKeys();
+				for (int i = 0; i < keys.GetCount(); i++)
 				{
 					// Key type 1 is treated as the primary key. Item indexes are one-based, hence
 					// i + 1, and only the first matching key is taken.
-					if (((IColumnBuffer) keys.Item(i + 1)).GetKeyType() == 1)
+					if (keys.Item(i + 1).GetKind() == 1)
 					{
-						INameList keyColumns = ((IColumnBuffer) keys.Item(i + 1)).GetKeyColumns();
-						for (int x = 0; x < keyColumns.Count(); x++)
+						IKeyColumns keyColumns = keys.Item(i + 1).GetKeyColumns();
+						for (int x = 0; x < keyColumns.GetCount(); x++)
 							arPKColumns.Add(keyColumns.Item(x + 1));
 						// The loop breaks right after removing the key, so the shifted indexes are
 						// never read.
@@ -81,12 +81,12 @@ namespace Sytavex.SqlAdmin
 				m_oSqlDmoColumn.GetDefault().SetText(defaultText);
 				if (isKey)
 				{
-					IColumnBuffer key = (IColumnBuffer) new ColumnBuffer();
-					key.SetKeyType(1);
-					INameList keyColumns = key.GetKeyColumns();
+					IKey key = new Key();
+					key.SetKind(1);
+					IKeyColumns keyColumns = key.GetKeyColumns();
 					for (int i = 0; i < arPKColumns.Count; i++)
 						keyColumns.Add((string) arPKColumns[i]);
-					OwnerTable.m_oSqlDmoTable.GetKeys().Add(key);
+					OwnerTable.dmoTable.GetKeys().Add(key);
 				}
 				// The original exception is rethrown once the default and key are restored.
 				throw;
@@ -158,7 +158,7 @@ namespace Sytavex.SqlAdmin
 
 				// OwnerTable now wraps the new table's handle, so existing references keep working
 				// under the original name.
-				OwnerTable.m_oSqlDmoTable = newTable.m_oSqlDmoTable;
+				OwnerTable.dmoTable = newTable.dmoTable;
 				OwnerTable.m_strName = tableName;
 				OwnerTable.Columns.Refresh();
 				// This column now stands for the changed column of the new table.
